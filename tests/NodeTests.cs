@@ -7,13 +7,13 @@ public class NodeTests
 	const string Max = "MaxValue XyzXyz=1,1,1,6,6,6";
 
 	[Fact]
-	public void Node001CountsThePointsInsideEachBox()
+	public void XyzCountsThePointsInsideEachBox()
 	{
 		Assert.Equal("OutputHit: 2 1\n", Host.Run("Xyz", Points, Min, Max));
 	}
 
 	[Fact]
-	public void Node002TellsForEachBoxAndPointWhetherItIsInside()
+	public void NodeColisionDetectionNewTellsForEachBoxAndPointWhetherItIsInside()
 	{
 		Assert.Equal("OutputHit: True True False False False True\n", Host.Run("NodeColisionDetectionNew", Points, Min, Max));
 	}
